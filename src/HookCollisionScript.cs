@@ -1,12 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Tracks hook contact and looks up a DriveScript on the hooked vehicle.
+/// Tracks hook contact and looks up a VehicleControl on the hooked vehicle.
 /// </summary>
 public class HookCollisionScript : MonoBehaviour {
 	private RaycastHit hit;
 	private Ray myRay;
-	private DriveScript dsObj;
+	private VehicleControl dsObj;
 	private bool isCollidedWithHook = false;
 	// Use this for initialization
 	void Start () {
@@ -38,7 +38,7 @@ public class HookCollisionScript : MonoBehaviour {
 		// The flag keeps the lookup to the first frame of contact until the hook leaves.
 		if(isCollidedWithHook == false && (collision.collider.tag == "hook" ))
 		{
-			dsObj = transform.GetComponent<DriveScript>();
+			dsObj = transform.GetComponent<VehicleControl>();
 			isCollidedWithHook = true;
 		}
 		
@@ -60,9 +60,9 @@ public class HookCollisionScript : MonoBehaviour {
 		{
 			Debug.Log("OIL BARREL OnTriggerEnter ============================ Colided");
 			Debug.Log(""+ other.collider.gameObject.transform.parent.parent.parent.parent.parent.name);
-			// Assumes the hook collider sits five levels under the DriveScript owner; a shallower
+			// Assumes the hook collider sits five levels under the VehicleControl owner; a shallower
 			// hierarchy throws.
-			dsObj = other.collider.gameObject.transform.parent.parent.parent.parent.parent.GetComponent<DriveScript>();
+			dsObj = other.collider.gameObject.transform.parent.parent.parent.parent.parent.GetComponent<VehicleControl>();
 			
 			if(!dsObj)
 			{

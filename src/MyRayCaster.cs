@@ -10,7 +10,7 @@ public class MyRayCaster : MonoBehaviour {
 	public GameObject rayHittingObject;
 	public AttachHingeJoint attachHingeOnPlane;
 	public Rigidbody bodyToBeAttached;
-	public SmoothFollow smoothFollow;
+	public SmoothFollowCSharp smoothFollow;
 	public GameObject camArrow;
 	public GameObject arrow,arrow1;
 	public GameObject list;

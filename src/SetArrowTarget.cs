@@ -6,7 +6,7 @@ using UnityEngine;
 public class SetArrowTarget : MonoBehaviour {
 
 	public Arrow arrowScipt;
-	public LevelManager levelManager;
+	public LinkedLevels levelManager;
 
 	// Use this for initialization
 	void Start () {
