@@ -9,15 +9,12 @@ namespace UnityEngine {
 
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
-		public bool isPlaying { get; private set; }
 
 		public void Play () {
-			isPlaying = true;
 			Debug.Log ("AudioSource " + name + " plays " + (clip ? clip.name : "its clip"));
 		}
 
 		public void Stop () {
-			isPlaying = false;
 			Debug.Log ("AudioSource " + name + " stops");
 		}
 

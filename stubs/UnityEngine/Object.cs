@@ -220,10 +220,6 @@ namespace UnityEngine {
 			return components.OfType<T> ().FirstOrDefault ();
 		}
 
-		public Component GetComponent (Type type) {
-			return components.FirstOrDefault (c => type.IsInstanceOfType (c));
-		}
-
 		public Component GetComponent (string type) {
 			return components.FirstOrDefault (c => c.GetType ().Name == type);
 		}
@@ -293,10 +289,6 @@ namespace UnityEngine {
 
 		public T GetComponent<T> () {
 			return gameObject.GetComponent<T> ();
-		}
-
-		public Component GetComponent (string type) {
-			return gameObject.GetComponent (type);
 		}
 
 		public T GetComponentInChildren<T> () {
