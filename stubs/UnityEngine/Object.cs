@@ -79,7 +79,7 @@ namespace UnityEngine {
 			}
 			if (go.activeInHierarchy)
 				go.Changed (false);
-			go.transform.parent = null;
+			go.transform.Attach (null);
 			go.MarkDestroyed ();
 		}
 
@@ -92,7 +92,6 @@ namespace UnityEngine {
 			foreach (Object o in map.Values.ToArray ())
 				Remap (o, map);
 			copy.name = source.name + "(Clone)";
-			copy.activeSelf = source.activeSelf;
 			if (copy.activeInHierarchy)
 				copy.Changed (true);
 			return copy;
