@@ -16,10 +16,10 @@ namespace UnityEngine {
 
 		internal Rigidbody body {
 			get {
-				for (Transform t = transform; t != null; t = t.parent)
-					if (t.GetComponent<Rigidbody> ())
-						return t.GetComponent<Rigidbody> ();
-				return null;
+				Transform t = transform;
+				while (t != null && !t.GetComponent<Rigidbody> ())
+					t = t.parent;
+				return t != null ? t.GetComponent<Rigidbody> () : null;
 			}
 		}
 	}
