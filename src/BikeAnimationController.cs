@@ -18,13 +18,13 @@ public class BikeAnimationController : MonoBehaviour {
     void Update () {
         float h = Input.GetAxis("Horizontal");
         float v = Input.GetAxis("Vertical");
-    // A positive horizontal axis calls steerLeft, and a negative one calls steerRight.
+    // A positive horizontal axis calls steerRight, and a negative one calls steerLeft.
     if(h > 0)
     {
-     steerLeft(h);
+     steerRight(h);
     }
     if(h < 0) {
-     steerRight(h);
+     steerLeft(h);
     }
     }
 
@@ -44,7 +44,7 @@ public class BikeAnimationController : MonoBehaviour {
         if(steerAngle < 0 && steerAngle < maximumSteer) {
             steerLeft(-(steerAngle / maximumSteer));
         }
-        if(steerAngle > 0 && steerAngle > maximumSteer) {
+        if(steerAngle > 0 && steerAngle > -maximumSteer) {
             steerRight(steerAngle / maximumSteer);
         }
     }

@@ -72,12 +72,13 @@ public class CraneBucket : MonoBehaviour {
 					}
 
 				}
-				if(hit.collider.gameObject.tag=="trali" )
+				if(hit.collider.gameObject.tag=="trali" && isMudLoaded)
 				{
 					Debug.Log("Mud Unloaded");
 					
 					mudObjectBucket.SetActive(false);
-					// Reset here is overwritten by the next Update's recomputation.
+					// Reset here is overwritten by the next Update's recomputation; an empty bucket
+					// does not unload again.
 					this.arm2enable = false;
 					isMudLoaded = false;
 					craneObjective.ObjectiveCompleted();

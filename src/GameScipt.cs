@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Accelrate and Break are empty, so buttons wired to them do nothing.
+/// Accelrate and Break drive the vehicle forward or back through driveScript.hudSpeed.
 /// </summary>
 public class GameScipt : MonoBehaviour {
 
@@ -10,6 +10,7 @@ public VehicleControl driveScript;
 
 public void Accelrate()
 {
+	driveScript.hudSpeed = 1;
 }
 
 
@@ -17,6 +18,7 @@ public void Accelrate()
 
 public void Break()
 {
+	driveScript.hudSpeed = -1;
 }
 
 

@@ -19,22 +19,24 @@ public class PauseDialouge : MonoBehaviour {
 	
 	public void Pause()
 	{
-		// Nothing in this class restores the time scale, and timeScale stays at 0 across
-		// Application.LoadLevel.
 		Time.timeScale = 0;
 		PauseDialogue.SetActive(true);
 	}
 	
 	public void resumeButtonAction() 
 	{
+		Time.timeScale = 1;
+		PauseDialogue.SetActive(false);
 	}
 	
 	public void restartButtonAction()
 	{
+		Time.timeScale = 1;
 		Application.LoadLevel("GamePlay");
 	}
 	public void mainmeuButtonAction()
 	{
+		Time.timeScale = 1;
 		MoPubAds.hideBanner(false);
 		Application.LoadLevel ("Main");
 	}

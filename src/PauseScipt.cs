@@ -66,6 +66,8 @@ public class PauseScipt : MonoBehaviour {
 	{
 		Race.SetActive(true);
 		Break.SetActive(true);
+		CameraBtn.SetActive(true);
+		helpBtn.SetActive(true);
 		Time.timeScale = 1.0f;
 		gamePaused = false;
 		pauseDialouge.SetActive(false);

@@ -72,7 +72,7 @@ public class PickPointObjective : LevelObject {
 				ObjectiveCompleted();
 				Debug.Log("name"+transform.GetChild(1).gameObject.name);
 				Destroy(transform.GetChild(1).gameObject);
-				if (transform.childCount == 2) {
+				if (transform.childCount > 2) {
 					Destroy(transform.GetChild(2).gameObject);
 				}
 

@@ -48,7 +48,7 @@ public class DrivingTests : Scene {
 		Assert.Equal (0f, Time.timeScale);
 		Assert.Contains ("AudioSource Truck stops", Log);
 		p.ResumeGame ();
-		Assert.True (p.Race.activeSelf && p.Break.activeSelf && p.MapCam.activeSelf && steering.enabled);
+		Assert.True (p.Race.activeSelf && p.Break.activeSelf && p.CameraBtn.activeSelf && p.helpBtn.activeSelf && p.MapCam.activeSelf && steering.enabled);
 		Assert.False (p.pauseDialouge.activeSelf);
 		Assert.Equal (1f, Time.timeScale);
 		Assert.Contains ("AudioSource Truck plays", Log);
@@ -75,12 +75,19 @@ public class DrivingTests : Scene {
 		d.Pause ();
 		Assert.Equal (0f, Time.timeScale);
 		Assert.True (d.PauseDialogue.activeSelf);
+		d.resumeButtonAction ();
+		Assert.False (d.PauseDialogue.activeSelf);
+		Assert.Equal (1f, Time.timeScale);
+		d.Pause ();
 		d.restartButtonAction ();
+		Assert.Equal (1f, Time.timeScale);
 		Frames ();
 		Assert.Equal ("GamePlay", Application.loadedLevelName);
 		d = Go ("Pause").AddComponent<PauseDialouge> ();
+		Time.timeScale = 0f;
 		d.mainmeuButtonAction ();
 		Frames ();
+		Assert.Equal (1f, Time.timeScale);
 		Assert.Equal ("Main", Application.loadedLevelName);
 		Assert.Contains ("MoPubAds.hideBanner False", Log);
 	}

@@ -52,16 +52,18 @@ public class EffectsTests : Scene {
 		Animation a = b.animationComponent = Anim (b.gameObject, "Idel", "DriveLeft", "DriveRight", "reverseAnimationClip");
 		Input.SetAxis ("Horizontal", 1f);
 		Frames ();
-		Assert.True (a.IsPlaying ("DriveLeft"));
+		Assert.True (a.IsPlaying ("DriveRight"));
 		Input.SetAxis ("Horizontal", -1f);
 		Frames ();
-		Assert.True (a.IsPlaying ("DriveRight"));
+		Assert.True (a.IsPlaying ("DriveLeft"));
 		b.animateIdel ();
 		Assert.True (a.IsPlaying ("Idel"));
 		b.animateReverse ();
 		Assert.True (a.IsPlaying ("reverseAnimationClip"));
 		b.animateSteer (-10f, 20f);
 		Assert.True (a.IsPlaying ("DriveLeft"));
+		b.animateSteer (10f, 20f);
+		Assert.True (a.IsPlaying ("DriveRight"));
 	}
 
 	[Fact]
@@ -135,13 +137,18 @@ public class EffectsTests : Scene {
 		RayCastTest look = Go ("Look").AddComponent<RayCastTest> ();
 		look.cameraTarget = Go ("Target", V (0, 0, -5)).transform;
 		Go ("Rotate").AddComponent<CameraRotation> ().cameraTarget = look.cameraTarget;
-		GameObject misc = Go ("Misc", typeof(ClampTest), typeof(HookScript), typeof(GameScipt), typeof(DialogButton), typeof(AttackHingeOnCLick));
+		GameObject misc = Go ("Misc", typeof(ClampTest), typeof(HookScript), typeof(GameScipt), typeof(VehicleControl), typeof(DialogButton), typeof(AttackHingeOnCLick));
 		AttachHingeJoint hinge = Go ("Hinge").AddComponent<AttachHingeJoint> ();
 		hinge.joint = Off ("Joint");
 		Frames ();
 		misc.SendMessage ("OnMouseDown");
-		misc.GetComponent<GameScipt> ().Accelrate ();
-		misc.GetComponent<GameScipt> ().Break ();
+		GameScipt g = misc.GetComponent<GameScipt> ();
+		g.driveScript = misc.GetComponent<VehicleControl> ();
+		g.Accelrate ();
+		Frames ();
+		Assert.True (misc.transform.position.z > 0);
+		g.Break ();
+		Assert.Equal (-1f, g.driveScript.hudSpeed);
 		Assert.Contains ("Hit object: Ground", Log);
 		Assert.Equal (-1f, look.transform.forward.z, 3);
 		hinge.attach ();

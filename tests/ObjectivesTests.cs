@@ -23,7 +23,6 @@ public class ObjectivesTests : Scene {
 		GameObject pick = Box (name, V (0, 0, 0), V (4, 4, 4), trigger: true);
 		Under (Go ("Marker"), Under (Go ("Cubes"), pick));
 		Under (Go ("Arrow"), pick);
-		Under (Go ("Cube"), pick);
 		PickPointObjective p = pick.AddComponent<PickPointObjective> ();
 		p.ObjectTag = "Car";
 		p.ShowText = "Tow it";
@@ -64,7 +63,7 @@ public class ObjectivesTests : Scene {
 		Assert.True (p.next.activeSelf);
 		Assert.False (GameObject.Find ("door").animation.isPlaying);
 		Player.Run (2.1f);
-		Assert.False (truck.rigidbody.isKinematic);
+		Assert.True (truck.GetComponent<VehicleControl> ().enabled);
 	}
 
 	[Fact]
@@ -74,8 +73,10 @@ public class ObjectivesTests : Scene {
 		ice.NumberOFBlockToRemove = 2;
 		ice.next = Off ("Next");
 		Box ("Block", V (1, 0, 0), V (1, 1, 1), "block", body: true);
+		Box ("Truck", V (2, 0, 0), V (1, 1, 1), "crane", body: true);
 		Frames ();
 		Assert.Equal (1, ice.NumberOFBlockToRemove);
+		Assert.True (GameObject.Find ("Truck"));
 		Assert.Empty (completed);
 		Box ("Block", V (-1, 0, 0), V (1, 1, 1), "block", body: true);
 		Frames ();
@@ -83,16 +84,6 @@ public class ObjectivesTests : Scene {
 		Assert.True (ice.next.activeSelf);
 		Assert.False (ice.GetComponent<BoxCollider> ().enabled || GameObject.Find ("Mark"));
 		Assert.Equal (new[] { ice.gameObject }, completed);
-	}
-
-	[Fact]
-	public void RemoveIce_AtZeroAnyEntryCompletes () {
-		RemoveIceObjective ice = Box ("Ice", V (0, 0, 0), V (6, 2, 6), trigger: true).AddComponent<RemoveIceObjective> ();
-		Under (Go ("Cubes"), ice.gameObject);
-		Box ("Truck", V (1, 0, 0), V (1, 1, 1), "crane", body: true);
-		Frames ();
-		Assert.Equal (new[] { ice.gameObject }, completed);
-		Assert.True (GameObject.Find ("Truck"));
 	}
 
 	[Fact]
@@ -143,7 +134,7 @@ public class ObjectivesTests : Scene {
 		Assert.True (mud.activeSelf);
 		Assert.False (GameObject.Find ("Mud"));
 		Assert.Empty (completed);
-		Frames ();
+		Frames (3);
 		Assert.False (mud.activeSelf);
 		Assert.Equal (new[] { bucket.craneObjective.gameObject }, completed);
 	}

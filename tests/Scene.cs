@@ -27,13 +27,13 @@ public abstract class Scene {
 	protected static GameObject Go (string name, params Type[] components) => new GameObject (name, components);
 
 	protected static GameObject Go (string name, Vector3 position, params Type[] components) {
-		GameObject go = new GameObject (name, components);
+		GameObject go = Go (name, components);
 		go.transform.position = position;
 		return go;
 	}
 
 	protected static GameObject Off (string name, params Type[] components) {
-		GameObject go = new GameObject (name, components);
+		GameObject go = Go (name, components);
 		go.SetActive (false);
 		return go;
 	}
