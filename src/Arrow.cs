@@ -14,8 +14,7 @@ public class Arrow : MonoBehaviour {
     }
     void OnEnable()
     {
-        // Subscribes on every enable with no unsubscribe, so repeated enables add duplicate
-        // handlers.
+        // Paired with the unsubscribe in OnDisable, so repeated enables add no duplicate handlers.
         LevelObject.Objective_Complete += objectiveCallBack;
     }
    
@@ -64,5 +63,6 @@ public class Arrow : MonoBehaviour {
     }
     void OnDisable()
     {
+        LevelObject.Objective_Complete -= objectiveCallBack;
     }
 }

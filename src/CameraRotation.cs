@@ -16,9 +16,7 @@ public class CameraRotation : MonoBehaviour {
 		
 		Vector3 dir = cameraTarget.position - transform.position;
 		float distance = dir.magnitude;
-		// The end point is a unit direction used as a world position, so the line is drawn toward
-		// near the origin rather than toward the target.
-		Debug.DrawLine(transform.position, dir / distance,Color.red);
+		Debug.DrawLine(transform.position, cameraTarget.position,Color.red);
 
 		}
 	}

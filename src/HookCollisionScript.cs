@@ -38,7 +38,7 @@ public class HookCollisionScript : MonoBehaviour {
 		// The flag keeps the lookup to the first frame of contact until the hook leaves.
 		if(isCollidedWithHook == false && (collision.collider.tag == "hook" ))
 		{
-			dsObj = transform.GetComponent<VehicleControl>();
+			dsObj = collision.collider.transform.parent.parent.parent.parent.parent.GetComponent<VehicleControl>();
 			isCollidedWithHook = true;
 		}
 		

@@ -46,7 +46,7 @@ public class LevelTime : MonoBehaviour
 		{
 			timeString += (int)minutes + ":";
 		}
-		timeString += (int)seconds; 
+		timeString += ((int)seconds).ToString("00"); 
 
 		textMesh.text = timeString;
 

@@ -41,6 +41,13 @@ public class LightSwitcher : MonoBehaviour {
 				LightsToTurnOn[i].SetActive(true);
 			}
 		}
+		else
+		{
+			for(int i = 0; i < LightsToTurnOn.Length; i++)
+			{
+				LightsToTurnOn[i].SetActive(false);
+			}
+		}
 	}
 
 	void OnDisable()

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Casts a 2-unit ray along this object's right axis and shows the hinge button when it hits the
-/// collider named colliderNameToBeHit.
+/// collider named colliderNameToBeHit, and hides it otherwise until the hinge is attached.
 /// </summary>
 public class MyRayCaster : MonoBehaviour {
 	
@@ -28,8 +28,7 @@ public class MyRayCaster : MonoBehaviour {
 
 		HingeButton.GetComponent<DialogButton>().TouchDown_Click_Event += onClick;
 
-		// The direction is set only here. Update moves just the origin, so turning this object
-		// later does not change where the ray points.
+		// Update moves the origin and turns the direction with this object.
 		ray = new Ray(transform.position, transform.right);
 
 	}
@@ -40,16 +39,18 @@ public class MyRayCaster : MonoBehaviour {
 		Debug.DrawRay(transform.position, transform.right,Color.blue, 0.01f);
 
 		ray.origin = transform.position;
+		ray.direction = transform.right;
 
 		// attachHinge is cleared on click, so the ray stops once the hinge is attached.
 		if(attachHinge && Physics.Raycast(ray, out hit, 2))
 		{
 			Debug.Log("Ray hitting : " + hit.collider.name);
 			rayHittingObject = hit.collider.gameObject;
-			if(hit.collider.name == colliderNameToBeHit)
-			{
-				HingeButton.SetActive(true);
-			}
+			HingeButton.SetActive(hit.collider.name == colliderNameToBeHit);
+		}
+		else if(attachHinge)
+		{
+			HingeButton.SetActive(false);
 		}
 	}
 

@@ -127,8 +127,8 @@ public class ObjectiveStrip : MonoBehaviour {
 		//of the objective self set so we will get it fo the next one we just need to show the corrensponding help
 		if (helpShown) { 
 			// This runs only once per queued help, because helpShown is cleared below.
-			helpObject.SetActive(false);
-			iceHelp.SetActive(true);
+			iceHelp.SetActive(false);
+			helpObject.SetActive(true);
 			helpShown = false;
 		}   
 	}

@@ -18,6 +18,6 @@ public class RayCastTest : MonoBehaviour {
 		// tx is this same transform, so LookAt turns this object itself toward cameraTarget.
 		tx.LookAt (cameraTarget);
 		Vector3 dir = targetDir / dist;
-		Debug.DrawLine(transform.position,tx.forward,Color.red);
+		Debug.DrawRay(transform.position,tx.forward,Color.red);
 	}
 }

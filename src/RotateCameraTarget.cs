@@ -33,8 +33,7 @@ public class RotateCameraTarget : MonoBehaviour {
 	
 	void CheckAndRotateTarger()
 	{
-		// Names are checked before tags. With both lists filled, a name match followed by a tag
-		// miss rotates and then undoes it in the same frame.
+		// Names are checked before tags. A tag miss turns the target back only when no name matched.
 		checkForNames ();
 		checkForTags ();
 			
@@ -51,7 +50,7 @@ public class RotateCameraTarget : MonoBehaviour {
 			}
 			if(looped) {					
 				rotateCameraTarget();
-			} else {
+			} else if (System.Array.IndexOf(names, hit.transform.name) < 0) {
 				normalCameraTarget();
 			}
 		}

@@ -19,9 +19,9 @@ public class SmoothFollowCSharp : MonoBehaviour {
 	void LateUpdate () {
 		
 		// The target is looked up by the Garbage_Cam tag every frame, which replaces any target
-		// set in the inspector.
+		// set in the inspector; with no tagged object there is no target.
 		tempObj = GameObject.FindGameObjectWithTag ("Garbage_Cam");
-		target = tempObj.transform; 	
+		target = tempObj ? tempObj.transform : null; 	
 		if (!target)
 			return;
 		

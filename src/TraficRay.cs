@@ -14,9 +14,9 @@ public class TraficRay : MonoBehaviour {
 
 	public bool CheckRaycasting(){
 		
-		// The ray starts 0.2 right and 2 behind the object, so the 6-unit probe reaches about 4
+		// The ray starts 0.2 to the object's right and 2 behind it, so the 6-unit probe reaches about 4
 		// units ahead of it.
-		Vector3 raycascstart = new Vector3(transform.position.x+0.2f, transform.position.y, transform.position.z-2f);
+		Vector3 raycascstart = transform.position + transform.rotation * new Vector3(0.2f, 0, -2f);
 		
 		Debug.DrawRay (raycascstart, transform.forward*6f, Color.red);
 		

@@ -89,7 +89,7 @@ public class ControlsTests : Scene {
 	[Fact]
 	public void MyRayCaster_ShowsHingeButtonAndAttachesOnClick () {
 		MyRayCaster m = Go ("Hook").AddComponent<MyRayCaster> ();
-		Box ("Ring", V (1.5f, 0, 0), V (1, 1, 1));
+		Box ("Ring", V (0, 0, -1.5f), V (1, 1, 1));
 		m.colliderNameToBeHit = "Ring";
 		m.HingeButton = Off ("HingeButton", typeof(DialogButton), typeof(Animation));
 		m.attachHingeOnPlane = Go ("Plane", typeof(VehicleControl)).AddComponent<AttachHingeJoint> ();
@@ -102,6 +102,8 @@ public class ControlsTests : Scene {
 		m.arrow1 = Go ("Arrow1");
 		m.list = Go ("List");
 		m.camView = Go ("View").transform;
+		Frames ();
+		m.transform.Rotate (0, 90, 0);
 		Frames ();
 		Assert.True (m.HingeButton.activeSelf);
 		Assert.False (m.camArrow.activeSelf || m.list.activeSelf);

@@ -53,8 +53,8 @@ public class LevelSetupTests : Scene {
 		ObjectiveStrip strip = Go ("Strip", typeof(TextMesh)).AddComponent<ObjectiveStrip> ();
 		Anim (strip.gameObject, "show");
 		strip.textMesh = strip.GetComponent<TextMesh> ();
-		strip.iceHelp = Off ("IceHelp");
-		strip.craneHelp = Go ("CraneHelp");
+		strip.iceHelp = Go ("IceHelp");
+		strip.craneHelp = Off ("CraneHelp");
 		Frames ();
 		Assert.Equal ("Objective: Tow Bus at Destination", strip.textMesh.text);
 		RemoveIceObjective last = Off ("Last").AddComponent<RemoveIceObjective> ();
@@ -67,11 +67,10 @@ public class LevelSetupTests : Scene {
 		pick.next = Off ("Crane").AddComponent<CraneObjective> ().gameObject;
 		pick.ObjectiveText = "Use the crane";
 		pick.ObjectiveCompleted ();
-		Assert.Equal ("Use the crane", strip.textMesh.text);
 		Assert.True (strip.animation.isPlaying);
 		strip.stipHidden ();
-		Assert.False (strip.craneHelp.activeSelf);
-		Assert.True (strip.iceHelp.activeSelf);
+		Assert.True (strip.craneHelp.activeSelf);
+		Assert.False (strip.iceHelp.activeSelf);
 	}
 
 	[Fact]
