@@ -65,7 +65,6 @@ public class LevelSetupTests : Scene {
 		Assert.False (strip.animation.isPlaying);
 		PickPointObjective pick = Off ("Pick").AddComponent<PickPointObjective> ();
 		pick.next = Off ("Crane").AddComponent<CraneObjective> ().gameObject;
-		pick.ObjectiveText = "Use the crane";
 		pick.ObjectiveCompleted ();
 		Assert.True (strip.animation.isPlaying);
 		strip.stipHidden ();
