@@ -7,15 +7,15 @@ public class Environment : MonoBehaviour {
 
 	public enum EnvironmentStates { day, foggy, night, nightFoggy }
 	public static EnvironmentStates CurrentEnvironment;
-	public static event System.Action<EnvironmentStates> EnvoirnmentStateChangeEvent;
+	public static event System.Action<EnvironmentStates> EnvironmentStateChangeEvent;
 	public EnvironmentStates[] levelEnvironments;
 
-	public void SetEnvoinmentAccordingToLevel()
+	public void SetEnvironmentAccordingToLevel()
 	{
 		CurrentEnvironment = levelEnvironments[PlayerPrefs.GetInt("level")];
-		if (EnvoirnmentStateChangeEvent != null)
+		if (EnvironmentStateChangeEvent != null)
 		{
-			EnvoirnmentStateChangeEvent (CurrentEnvironment);
+			EnvironmentStateChangeEvent (CurrentEnvironment);
 		}
 	}
 }

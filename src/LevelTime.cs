@@ -34,7 +34,7 @@ public class LevelTime : MonoBehaviour
 			Application.LoadLevel("GameOver");
 		}
 
-		calculateTimeValeus();
+		calculateTimeValues();
 
 		string timeString = string.Empty;
 
@@ -52,7 +52,7 @@ public class LevelTime : MonoBehaviour
 
 	}
 
-	void calculateTimeValeus()
+	void calculateTimeValues()
 	{
 		// Example: levelTime 350 gives minutes 5.83, hours 0.097 and seconds 50.
 		minutes = levelTime/60;

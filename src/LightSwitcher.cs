@@ -22,7 +22,7 @@ public class LightSwitcher : MonoBehaviour {
 	{
 		// The handler is added in OnEnable and removed in OnDisable, so a disabled object gets no
 		// state events.
-		Environment.EnvoirnmentStateChangeEvent += changeLightState;
+		Environment.EnvironmentStateChangeEvent += changeLightState;
 	}
 	// Update is called once per frame
 	void Update () 
@@ -52,6 +52,6 @@ public class LightSwitcher : MonoBehaviour {
 
 	void OnDisable()
 	{
-		Environment.EnvoirnmentStateChangeEvent -= changeLightState;
+		Environment.EnvironmentStateChangeEvent -= changeLightState;
 	}
 }

@@ -73,15 +73,15 @@ public class ObjectiveStrip : MonoBehaviour {
 	/// </summary>
 	void OnEnable ()
 	{
-		//when event Objecitve_Complete was fired then call showObjecitvieComplete
-		LevelObject.Objective_Complete += showObjecitvieComplete;	
+		//when event Objective_Complete was fired then call showObjectiveComplete
+		LevelObject.Objective_Complete += showObjectiveComplete;	
 	}
 	
 	
 	void Update() {
 	}
 	
-	void showObjecitvieComplete (GameObject objective) {
+	void showObjectiveComplete (GameObject objective) {
 		LevelObject levelObject = objective.GetComponent<LevelObject> ();
 		// The last objective only updates the text and plays no strip animation.
 		if (!levelObject.isLastObjective) {
@@ -114,7 +114,7 @@ public class ObjectiveStrip : MonoBehaviour {
 	}
 	
 	void OnDisable () {
-		LevelObject.Objective_Complete -= showObjecitvieComplete;
+		LevelObject.Objective_Complete -= showObjectiveComplete;
 		animation.Stop ();
 	}
 	

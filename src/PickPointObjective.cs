@@ -82,7 +82,7 @@ public class PickPointObjective : LevelObject {
 					Destroy(T.gameObject);
 				}
 				// The truck is held kinematic during the animation and released again in delay or
-				// delayReapir.
+				// delayRepair.
 				GameObject.FindWithTag("crane").GetComponent<Rigidbody>().isKinematic = true;
 				if(PlayAnimationObject != null) {
 					PlayAnimationObject.SetActive(true);	
@@ -97,7 +97,7 @@ public class PickPointObjective : LevelObject {
 					GameObject.Find("door 01").animation.Play();
 				}
 				if(gameObject.name.Equals("Repair")){
-					StartCoroutine(delayReapir());
+					StartCoroutine(delayRepair());
 				}else{
 					StartCoroutine(delay());
 
@@ -130,7 +130,7 @@ public class PickPointObjective : LevelObject {
 
 	}
 	
-	IEnumerator delayReapir()
+	IEnumerator delayRepair()
 	{
 		yield return new WaitForSeconds(2f);
 		GameObject.FindGameObjectWithTag("crane").GetComponent<VehicleControl>().enabled= true;  

@@ -27,11 +27,11 @@ public class RotateCameraTarget : MonoBehaviour {
 		if (Physics.Raycast(ray, out hit))
 		{
 			Debug.DrawRay(ray.origin, ray.direction);
-			CheckAndRotateTarger();
+			CheckAndRotateTarget();
 		}
 	}
 	
-	void CheckAndRotateTarger()
+	void CheckAndRotateTarget()
 	{
 		// Names are checked before tags. A tag miss turns the target back only when no name matched.
 		checkForNames ();

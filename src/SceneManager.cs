@@ -37,7 +37,7 @@ public class SceneManager : MonoBehaviour {
 		// over from the previous run.
 		Destroy (GamePlay);
 		GamePlay = (GameObject)Instantiate (GamePlayObject);
-		env.SetEnvoinmentAccordingToLevel ();
+		env.SetEnvironmentAccordingToLevel ();
 		GamePlay.SetActive (true);
 		// Only levels 1 and 2 enable an extra vehicle. Nothing here turns it off again.
 		if (PlayerPrefs.GetInt ("level") == 1) {

@@ -16,11 +16,11 @@ public class TraficRay : MonoBehaviour {
 		
 		// The ray starts 0.2 to the object's right and 2 behind it, so the 6-unit probe reaches about 4
 		// units ahead of it.
-		Vector3 raycascstart = transform.position + transform.rotation * new Vector3(0.2f, 0, -2f);
+		Vector3 raycastStart = transform.position + transform.rotation * new Vector3(0.2f, 0, -2f);
 		
-		Debug.DrawRay (raycascstart, transform.forward*6f, Color.red);
+		Debug.DrawRay (raycastStart, transform.forward*6f, Color.red);
 		
-		if(Physics.Raycast(raycascstart, transform.TransformDirection(Vector3.forward), out hit, 6f))
+		if(Physics.Raycast(raycastStart, transform.TransformDirection(Vector3.forward), out hit, 6f))
 		{
 			
 			// Only a hit whose tag is exactly "SnowTruck" counts; other obstacles never pause

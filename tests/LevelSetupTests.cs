@@ -105,11 +105,11 @@ public class LevelSetupTests : Scene {
 		Frames ();
 		Assert.False (s.LightsToTurnOn[0].activeSelf);
 		PlayerPrefs.SetInt ("level", 1);
-		env.SetEnvoinmentAccordingToLevel ();
+		env.SetEnvironmentAccordingToLevel ();
 		Assert.Equal (Environment.EnvironmentStates.foggy, Environment.CurrentEnvironment);
 		Assert.False (s.LightsToTurnOn[1].activeSelf);
 		PlayerPrefs.SetInt ("level", 2);
-		env.SetEnvoinmentAccordingToLevel ();
+		env.SetEnvironmentAccordingToLevel ();
 		Assert.True (s.LightsToTurnOn[0].activeSelf && s.LightsToTurnOn[1].activeSelf);
 		Assert.Contains ("Current Env: nightFoggy", Log);
 	}
