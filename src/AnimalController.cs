@@ -26,10 +26,10 @@ public class AnimalController : MonoBehaviour {
 	
 	void Update () {
 		
-		Vector2 forigin = new Vector2(Mathf.Abs(moveJoystick.GetPosition().x),Mathf.Abs(moveJoystick.GetPosition().y));
+		Vector2 joystickInput = new Vector2(Mathf.Abs(moveJoystick.GetPosition().x),Mathf.Abs(moveJoystick.GetPosition().y));
 		// The larger absolute stick axis sets the speed, so a full push on either axis gives the
 		// full speed; for example, x 0.3 and y 0.8 gives 0.8 times speed.
-		this.finalSpeed = speed *  (forigin.x> forigin.y? forigin.x: forigin.y);
+		this.finalSpeed = speed *  (joystickInput.x> joystickInput.y? joystickInput.x: joystickInput.y);
 		
 
 		

@@ -22,10 +22,10 @@ public class Arrow : MonoBehaviour {
 	void Update () {
        
         if(target!=null){
-            Vector3 temp = target.position;
+            Vector3 targetPosition = target.position;
             // The target's height is replaced with the arrow's own, so the arrow only yaws and
             // never tilts.
-            transform.LookAt(new Vector3(temp.x, transform.position.y, temp.z));
+            transform.LookAt(new Vector3(targetPosition.x, transform.position.y, targetPosition.z));
         }
 	}
   

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class CraneBucket : MonoBehaviour {
 	private GameObject mudObjectBucket;
-	private bool arm1enable, arm2enable;
+	private bool armReversing, bucketReversing;
 	public GameObject mud1,mud2,mud3,mud4,mud5;
 	public CraneObjective craneObjective;
 	private RaycastHit hit;
@@ -23,34 +23,34 @@ public class CraneBucket : MonoBehaviour {
 	}
 	private bool isMudTrue1 = false;
 	private bool isMudTrue2 = false;
-	private float arm2Time;
+	private float armTime;
 	bool[] arrMudBool = new bool[5]; 
-	private bool arm1pos;
-	private float arm1Time;
+	private bool bucketInPosition;
+	private float bucketTime;
 	// Update is called once per frame
 	void Update () {
 
 		// Time falling since last frame means the parent arm's clip is playing backwards; the old
-		// arm2Time must be compared before it is overwritten on the next line.
-		arm1enable = arm2Time > this.transform.parent.animation[this.transform.parent.animation.clip.name].time;
-		arm2Time = this.transform.parent.animation[this.transform.parent.animation.clip.name].time;
+		// armTime must be compared before it is overwritten on the next line.
+		armReversing = armTime > this.transform.parent.animation[this.transform.parent.animation.clip.name].time;
+		armTime = this.transform.parent.animation[this.transform.parent.animation.clip.name].time;
 		// True once the bucket's own clip is past 0.2 seconds.
-		arm1pos = this.transform.animation[this.transform.animation.clip.name].time > 0.2;
+		bucketInPosition = this.transform.animation[this.transform.animation.clip.name].time > 0.2;
 		
 		// Same reverse-playback test for the bucket's clip; the order of comparison and store
 		// matters as above.
-		arm2enable = arm1Time > this.transform.animation[this.transform.animation.clip.name].time;
-		arm1Time = this.transform.animation[this.transform.animation.clip.name].time; 
-		if(arm2enable)
+		bucketReversing = bucketTime > this.transform.animation[this.transform.animation.clip.name].time;
+		bucketTime = this.transform.animation[this.transform.animation.clip.name].time; 
+		if(bucketReversing)
 		{
-			var dwnDir = transform.TransformDirection(Vector3.forward);
-			if(Physics.Raycast(transform.position, -dwnDir, out hit)){
+			var forward = transform.TransformDirection(Vector3.forward);
+			if(Physics.Raycast(transform.position, -forward, out hit)){
 				
 				 Debug.DrawLine (transform.position, hit.point, Color.red  );
 				Debug.Log("hit object:" + hit.collider.name);
 				if(hit.collider.tag=="MudMud")
 				{
-					Debug.Log("Mud Collided =============================================================== 11 " + arm1enable + " " + arm1pos +" "+ isMudLoaded);
+					Debug.Log("Mud Collided =============================================================== 11 " + armReversing + " " + bucketInPosition +" "+ isMudLoaded);
 
 					// Only one load at a time; a second mud hit while full is ignored.
 					if(isMudLoaded == false)
@@ -79,7 +79,7 @@ public class CraneBucket : MonoBehaviour {
 					mudObjectBucket.SetActive(false);
 					// Reset here is overwritten by the next Update's recomputation; an empty bucket
 					// does not unload again.
-					this.arm2enable = false;
+					this.bucketReversing = false;
 					isMudLoaded = false;
 					craneObjective.ObjectiveCompleted();
 					isMudTrue1 = false;
@@ -99,11 +99,11 @@ public class CraneBucket : MonoBehaviour {
 
 		if(other.collider.tag=="MudMud")
 		{
-			Debug.Log("Mud Collided =============================================================== 11 " + arm1enable + " " + arm1pos +" "+ isMudLoaded);
+			Debug.Log("Mud Collided =============================================================== 11 " + armReversing + " " + bucketInPosition +" "+ isMudLoaded);
 
 			// Pickup by trigger needs the parent arm reversing, the bucket past 0.2 seconds and an
 			// empty bucket.
-			if((arm1enable==true && arm1pos == true) && isMudLoaded == false)
+			if((armReversing==true && bucketInPosition == true) && isMudLoaded == false)
 			{
 				
 				other.collider.gameObject.SetActive(false);

@@ -6,7 +6,7 @@ using UnityEngine;
 public class HookCollisionScript : MonoBehaviour {
 	private RaycastHit hit;
 	private Ray myRay;
-	private VehicleControl dsObj;
+	private VehicleControl driveScript;
 	private bool isCollidedWithHook = false;
 	// Use this for initialization
 	void Start () {
@@ -38,7 +38,7 @@ public class HookCollisionScript : MonoBehaviour {
 		// The flag keeps the lookup to the first frame of contact until the hook leaves.
 		if(isCollidedWithHook == false && (collision.collider.tag == "hook" ))
 		{
-			dsObj = collision.collider.transform.parent.parent.parent.parent.parent.GetComponent<VehicleControl>();
+			driveScript = collision.collider.transform.parent.parent.parent.parent.parent.GetComponent<VehicleControl>();
 			isCollidedWithHook = true;
 		}
 		
@@ -62,9 +62,9 @@ public class HookCollisionScript : MonoBehaviour {
 			Debug.Log(""+ other.collider.gameObject.transform.parent.parent.parent.parent.parent.name);
 			// Assumes the hook collider sits five levels under the VehicleControl owner; a shallower
 			// hierarchy throws.
-			dsObj = other.collider.gameObject.transform.parent.parent.parent.parent.parent.GetComponent<VehicleControl>();
+			driveScript = other.collider.gameObject.transform.parent.parent.parent.parent.parent.GetComponent<VehicleControl>();
 			
-			if(!dsObj)
+			if(!driveScript)
 			{
 				Debug.Log(""+ other.collider.gameObject.transform.parent.parent.parent.parent.parent.name);
 				Debug.Log("OIL BARREL OnTriggerEnter ============================ NOT ColLided");

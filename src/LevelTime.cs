@@ -11,13 +11,13 @@ public class LevelTime : MonoBehaviour
 	float minutes;
 	float seconds;
 	float hours;
-	Text textMesh;
+	Text timeText;
 	
 
 	// Use this for initialization
 	void Start()
 	{
-		textMesh = this.gameObject.GetComponent<Text>();
+		timeText = this.gameObject.GetComponent<Text>();
 		setLevelTime();
 	}
 	
@@ -48,7 +48,7 @@ public class LevelTime : MonoBehaviour
 		}
 		timeString += ((int)seconds).ToString("00"); 
 
-		textMesh.text = timeString;
+		timeText.text = timeString;
 
 	}
 

@@ -76,10 +76,10 @@ public class PickPointObjective : LevelObject {
 					Destroy(transform.GetChild(2).gameObject);
 				}
 
-				foreach (Transform T in gameObject.transform)
+				foreach (Transform child in gameObject.transform)
 				{
-					if(T.gameObject.name.Equals("Cube"))
-					Destroy(T.gameObject);
+					if(child.gameObject.name.Equals("Cube"))
+					Destroy(child.gameObject);
 				}
 				// The truck is held kinematic during the animation and released again in delay or
 				// delayRepair.

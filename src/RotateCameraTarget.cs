@@ -41,14 +41,14 @@ public class RotateCameraTarget : MonoBehaviour {
 	void checkForTags()
 	{
 		if (tags.Length > 0) {
-			bool looped= false;
+			bool matched= false;
 			for(int i =0;  i<tags.Length;i++){
 				if(tags[i] == hit.transform.tag) {
-					looped  = true;
+					matched  = true;
 					break;
 				}
 			}
-			if(looped) {					
+			if(matched) {					
 				rotateCameraTarget();
 			} else if (System.Array.IndexOf(names, hit.transform.name) < 0) {
 				normalCameraTarget();
@@ -60,16 +60,16 @@ public class RotateCameraTarget : MonoBehaviour {
 	void checkForNames()
 	{
 		if (names.Length > 0) {
-			bool looped= false;
+			bool matched= false;
 			
 			for (int i=0; i<names.Length; i++) {
 				if (names [i] == hit.transform.name) {
 					
-					looped = true;
+					matched = true;
 					break;
 				}
 			}
-			if (looped) {
+			if (matched) {
 				rotateCameraTarget ();
 			} else {
 				normalCameraTarget ();

@@ -33,10 +33,10 @@ public class WheelRayCast : MonoBehaviour
 	void CheckForHit ()
 	{
 		RaycastHit hit;
-		Vector3 fwd;
-		fwd = gameObject.transform.TransformDirection (Vector3.down);
-		Debug.DrawRay (gameObject.transform.position, fwd * 50, Color.green);
-		if (Physics.Raycast(gameObject.transform.position, fwd, out hit, 50)) 
+		Vector3 down;
+		down = gameObject.transform.TransformDirection (Vector3.down);
+		Debug.DrawRay (gameObject.transform.position, down * 50, Color.green);
+		if (Physics.Raycast(gameObject.transform.position, down, out hit, 50)) 
 		{
 			// The downward ray must land on an object named exactly "Plane" within 50 units;
 			// anything else retags this wheel "st".

@@ -10,7 +10,7 @@ public class roofGameOver : MonoBehaviour {
 		CheckForHit(); 	// check for ground
 	}
 	
-	void OnCollisionEnter(Collision colll)
+	void OnCollisionEnter(Collision collision)
 	{
 	}
 
@@ -21,13 +21,13 @@ public class roofGameOver : MonoBehaviour {
 		RaycastHit hit; //store information about raycasting
 		// The ray points along the local up axis of Posi, so it reaches the ground only once the
 		// truck is upside down.
-		Vector3 forward = Posi.transform.TransformDirection(Vector3.up);
+		Vector3 up = Posi.transform.TransformDirection(Vector3.up);
 		
 		//for debuging
-		Debug.DrawRay(Posi.transform.position, forward * 10, Color.green);
+		Debug.DrawRay(Posi.transform.position, up * 10, Color.green);
 		
 		//raycasting for check the ground
-		if (Physics.Raycast(Posi.transform.position, forward, out hit, 10))
+		if (Physics.Raycast(Posi.transform.position, up, out hit, 10))
 		{
 			// A roof hit on "terran" marks the level failed and saves it before GameOver loads, so
 			// that scene can read the state.
