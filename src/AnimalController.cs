@@ -42,7 +42,6 @@ public class AnimalController : MonoBehaviour {
 				Time.timeScale = 1f;
 			}
 		}
-		Vector3 forward = transform.TransformDirection(Vector3.forward);
 		
 		if(moveJoystick.GetPosition().y <0f)
 		{

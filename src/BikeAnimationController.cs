@@ -17,7 +17,6 @@ public class BikeAnimationController : MonoBehaviour {
     // Update is called once per frame
     void Update () {
         float h = Input.GetAxis("Horizontal");
-        float v = Input.GetAxis("Vertical");
     // A positive horizontal axis calls steerRight, and a negative one calls steerLeft.
     if(h > 0)
     {

@@ -14,8 +14,6 @@ public class CameraRotation : MonoBehaviour {
 		// Update is called once per frame
 		void Update () {
 		
-		Vector3 dir = cameraTarget.position - transform.position;
-		float distance = dir.magnitude;
 		Debug.DrawLine(transform.position, cameraTarget.position,Color.red);
 
 		}

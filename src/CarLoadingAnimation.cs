@@ -20,7 +20,7 @@ public class CarLoadingAnimation  : MonoBehaviour {
 		{
 			WheelCollider wheel;
 			// Each colliders entry must hold a WheelCollider.
-			wheel=(WheelCollider) colliders[i].transform.gameObject.GetComponent("WheelCollider");
+			wheel=colliders[i].GetComponent<WheelCollider>();
 			wheel.motorTorque=enginePower;
 		}
 	}

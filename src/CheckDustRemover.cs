@@ -15,7 +15,7 @@ public class CheckDustRemover : MonoBehaviour {
 		// Static counter reset so counts from an earlier level are not carried over.
 		RemoveDust.Dustcounter = 0;
 		// Counts direct children named "Plane" as the dust needed.
-		foreach (Transform child in transform.transform) {
+		foreach (Transform child in transform) {
 			if(child.name.Equals("Plane"))
 			{
 				Levels_Wise_Dusts++;
@@ -32,7 +32,7 @@ public class CheckDustRemover : MonoBehaviour {
 				// none.
 				if(NextObject!=null)
 				{
-				foreach (Transform child in transform.transform) {
+				foreach (Transform child in transform) {
 					
 					child.gameObject.SetActive(false);
 					

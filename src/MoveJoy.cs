@@ -25,7 +25,6 @@ public class MoveJoy : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		Vector2 joystickInput = new Vector2( Mathf.Abs(moveJoystick.GetPosition().x), Mathf.Abs(moveJoystick.GetPosition().y) );
 
 
 		// The dead zone is ±0.3. The first frame past it only sets rotate, and turning starts on

@@ -12,12 +12,7 @@ public class RayCastTest : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		Vector3 targetDir = cameraTarget.position - transform.position;
-		float dist = targetDir.magnitude;
-		Transform tx = transform;
-		// tx is this same transform, so LookAt turns this object itself toward cameraTarget.
-		tx.LookAt (cameraTarget);
-		Vector3 dir = targetDir / dist;
-		Debug.DrawRay(transform.position,tx.forward,Color.red);
+		transform.LookAt (cameraTarget);
+		Debug.DrawRay(transform.position,transform.forward,Color.red);
 	}
 }

@@ -18,11 +18,11 @@ public class RotationControlScript : MonoBehaviour {
 		// diggerSelected is always true here, so Start always picks the digger.
 		if(diggerSelected == true)
 		{
-			TruckAnimatorObj = (TruckAnimator)digger.GetComponent("TruckAnimator");
+			TruckAnimatorObj = digger.GetComponent<TruckAnimator>();
 		}
 		else
 		{
-			TruckAnimatorObj = (TruckAnimator)lifter.GetComponent("TruckAnimator");
+			TruckAnimatorObj = lifter.GetComponent<TruckAnimator>();
 		}
 		buttonIndex = 1;
 	}

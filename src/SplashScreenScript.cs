@@ -4,16 +4,10 @@ public class SplashScreenScript : MonoBehaviour {
 	
 
 	void Start() {
-		bool x = true;
-
-		if (x) {
-			
 		MoPubAds.initBanner (MoPubAds._bannerAdUnitId, MoPubAdPosition.TopLeft); 
 		MoPubAds.loadAd (MoPubAds._interstitialOnStartId, MoPubAds._locMainMenuScene);
 		MoPubAds.loadAd (MoPubAds._interstitialOnSelectionId, MoPubAds._locSelectionScene);
 		MoPubAds.loadAd (MoPubAds._interstitialOnGpEndId, MoPubAds._locGameOver);
-		
-		}
 
 		// The 1.5-second delay gives the banner and interstitial loads time to start before the
 		// scene is replaced.

@@ -52,12 +52,9 @@ public class Utils  {
 	public static void makeMultiresObject(Transform obj){
 		
 		float x=obj.localScale.x;
-		float y = obj.localScale.y ;
 		
-		// Only the x scale and x position are adjusted; multiresScaleY is computed but not
-		// applied.
+		// Only the x scale and x position are adjusted.
 		float multiresScale = x * 640f/960f * Screen.width/Screen.height;
-		float multiresScaleY = y * 960f/640f * Screen.width/Screen.height;
 		obj.localScale=new Vector3(multiresScale,obj.localScale.y,obj.localScale.z);
 		
 		float pos=obj.localPosition.x*640f/960f* Screen.width/Screen.height;
@@ -67,25 +64,18 @@ public class Utils  {
 	
 	public static float getMultiObjectX(Transform obj){
 		
-		float x=obj.localScale.x;
-		
-		float multiresScale = x * 640f/960f * Screen.width/Screen.height;
-		return multiresScale;
+		return obj.localScale.x * 640f/960f * Screen.width/Screen.height;
 		
 	}
 	public static float getMultiObjectY(Transform obj){
 		
-		float y = obj.localScale.y ;
-		
-		float multiresScaleY = y * 960f/640f * Screen.width/Screen.height;
-		return multiresScaleY;
+		return obj.localScale.y * 960f/640f * Screen.width/Screen.height;
 		
 	}
 	
 	public static float getMultiObjPosX(float x){
 		
-		float multipos = x * 640f/960f * Screen.width/Screen.height;
-		return multipos;
+		return x * 640f/960f * Screen.width/Screen.height;
 		
 	}
 	

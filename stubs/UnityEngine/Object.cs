@@ -219,10 +219,6 @@ namespace UnityEngine {
 			return components.OfType<T> ().FirstOrDefault ();
 		}
 
-		public Component GetComponent (string type) {
-			return components.FirstOrDefault (c => c.GetType ().Name == type);
-		}
-
 		public T GetComponentInChildren<T> () {
 			return GetComponentsInChildren<T> ().FirstOrDefault ();
 		}
