@@ -91,12 +91,12 @@ public class RotationControlScript : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Null tempCrane throws while logging.
+	/// A null crane throws while logging.
 	/// </summary>
-	public void setCrane(TruckAnimator tempCrane)
+	public void setCrane(TruckAnimator crane)
 	{
-		Debug.Log("Setting Crane instance id:" +tempCrane.GetInstanceID());
-		this.TruckAnimatorObj = tempCrane;
+		Debug.Log("Setting Crane instance id:" +crane.GetInstanceID());
+		this.TruckAnimatorObj = crane;
 	}
 	/// <summary>
 	/// All three handlers behave identically; a null animator makes input do nothing.
