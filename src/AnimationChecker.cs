@@ -6,21 +6,21 @@ using UnityEngine;
 public class AnimationChecker : MonoBehaviour {
 
 	public GameObject NextObjective;
-	private bool destroy;
+	private bool handedOff;
 	// Use this for initialization
 	void Start () {
-		destroy = false;
+		handedOff = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		// The destroy flag makes the hand-off happen only once.
-		if( !gameObject.animation.isPlaying && (!destroy) && NextObjective!=null)
+		// The handedOff flag makes the hand-off happen only once.
+		if( !gameObject.animation.isPlaying && (!handedOff) && NextObjective!=null)
 		{
 		
 		NextObjective.SetActive(true);
 
-		destroy = true;
+		handedOff = true;
 		this.gameObject.transform.parent.gameObject.SetActive(false);
 		
 	}
